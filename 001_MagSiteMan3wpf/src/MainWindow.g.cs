@@ -65,7 +65,7 @@ private string queryMagSiteVersion(MagSiteManLib.DeployDirectoryInformations dir
 		string PublicDirForMain = MagSiteManLib.FileLayout.GetPublicDirectoryForMain(dirInfo.MagSiteManDataRoot, siteID);
 		System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
 		xDoc.Load(System.IO.Path.Combine(PublicDirForMain, "version.xml"));
-		return xDoc.GetElementsByTagName("version", "http://www.sellavio.co.jp/xmlns/MagSiteMan/version")[0].InnerText;
+		return xDoc.GetElementsByTagName("version", "http://www.vendor.example/xmlns/MagSiteMan/version")[0].InnerText;
 	}
 	catch(System.Exception){
 		return "???";

@@ -165,3 +165,20 @@ namespace MagSiteMan3wpf.MagSiteDist1 {
         }
     }
 }
+
+
+namespace MagSiteMan3wpf.MagSiteDist1 {
+    using System.Runtime.Serialization;
+    using System;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.sellavio.co.jp/xmlns/MagSiteDist1/")]
+    public partial class GetNewestVersionResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string GetNewestVersionResult;
+    }
+}

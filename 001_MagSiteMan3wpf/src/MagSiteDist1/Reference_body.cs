@@ -44,6 +44,42 @@ namespace MagSiteMan3wpf.MagSiteDist1 {
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetArchiveUrlRequest {
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetArchiveUrl", Namespace="http://www.maker.example/xmlns/MagSiteDist1/", Order=0)]
+        public MagSiteMan3wpf.MagSiteDist1.GetArchiveUrlRequestBody Body;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetReadmeUrlRequest {
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetReadmeUrl", Namespace="http://www.maker.example/xmlns/MagSiteDist1/", Order=0)]
+        public MagSiteMan3wpf.MagSiteDist1.GetReadmeUrlRequestBody Body;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetReadmeUrlResponse {
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetReadmeUrlResponse", Namespace="http://www.maker.example/xmlns/MagSiteDist1/", Order=0)]
+        public MagSiteMan3wpf.MagSiteDist1.GetReadmeUrlResponseBody Body;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.maker.example/xmlns/MagSiteDist1/")]
+    public class GetReadmeUrlResponseBody {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string GetReadmeUrlResult;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class MagSiteDistSoapClient : System.ServiceModel.ClientBase<MagSiteDistSoap>, MagSiteDistSoap {
         
         public MagSiteDistSoapClient() {
