@@ -194,10 +194,7 @@ private void buttonRemove_Click(object sender, System.Windows.RoutedEventArgs e)
 		if(Info is MagSiteManLib.SiteList.VirtualDirectoryInfo){
 			MagSiteManLib.SiteList.VirtualDirectoryInfo info2 = (MagSiteManLib.SiteList.VirtualDirectoryInfo)Info;
 			Microsoft.Web.Administration.Application mainApp = iisMan.Sites[((MagSiteManLib.SiteList.VirtualDirectoryInfo)Info).TargetWebSite].Applications["/" + info2.DirectoryAlias];
-			Microsoft.Web.Administration.VirtualDirectory extVir = mainApp.VirtualDirectories["/" + info2.DirectoryAlias + "/ext"];
-			mainApp.VirtualDirectories.Remove(extVir);
 			
-			// 余分かもしれないが念の為
 			iisMan.Sites[((MagSiteManLib.SiteList.VirtualDirectoryInfo)Info).TargetWebSite].Applications.Remove(mainApp);
 		}
 		else{
