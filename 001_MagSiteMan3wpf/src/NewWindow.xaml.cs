@@ -208,6 +208,12 @@ namespace MagSiteMan3wpf {
                 System.Windows.MessageBox.Show("仮想ディレクトリのalias名が入力されていません。新規作成は行われませんでした。");
                 return false;
             }
+            // With no parent website chosen, nothing is written.
+            if (this.comboBoxWebSites.SelectedItem == null)
+            {
+                System.Windows.MessageBox.Show("親ウェブサイトが指定されていません。新規作成は行われませんでした。");
+                return false;
+            }
             MagSiteManLib.DeployDirectoryInformations aDeployDirInfo = new MagSiteManLib.DeployDirectoryInformations();
             // 物理パスの取得
             System.String aPhysicalPathForMain = MagSiteManLib.FileLayout.GetPublicDirectoryForMain(aDeployDirInfo.MagSiteManDataRoot, aID);
@@ -274,10 +280,16 @@ namespace MagSiteMan3wpf {
                 return false;
             }
             int aPortNumber;
-            // Any value that parses as an int is accepted. For example, "8080" parses to 8080.
+            // The value must parse as an int. For example, "8080" parses to 8080.
             if (System.Int32.TryParse(aPortNumberStr, out aPortNumber) == false)
             {
                 System.Windows.MessageBox.Show("ポート番号は半角文字の10進数で入力する必要があります。新規作成は行われませんでした。");
+                return false;
+            }
+            // IIS takes ports 1 to 65535 only, so any other port is rejected before files are copied.
+            if (aPortNumber < 1 || aPortNumber > 65535)
+            {
+                System.Windows.MessageBox.Show("ポート番号は1から65535の範囲で入力する必要があります。新規作成は行われませんでした。");
                 return false;
             }
 
