@@ -40,9 +40,15 @@ private void Readme_Executed(object sender, System.Windows.RoutedEventArgs e){
 		return;
 	}
 	string focusVersion = ((MagSiteManLib.VerListItem)listBox1.Items[listBox1.SelectedIndex]).version;
-	MagSiteDist1.MagSiteDistSoapClient dist = getDistributionService();
-	string readmeUrl = dist.GetReadmeUrl(focusVersion);
-	System.Diagnostics.Process.Start(readmeUrl);
+	try{
+		MagSiteDist1.MagSiteDistSoapClient dist = getDistributionService();
+		string readmeUrl = dist.GetReadmeUrl(focusVersion);
+		dist.Close();
+		System.Diagnostics.Process.Start(readmeUrl);
+	}
+	catch(System.Exception ex){
+		System.Windows.MessageBox.Show("Readmeを開けませんでした。 (" + focusVersion + ")\r\n" + ex.Message);
+	}
 }
 
 private void Download_Executed(object sender, System.Windows.RoutedEventArgs e){
@@ -77,12 +83,21 @@ private void Download_Executed(object sender, System.Windows.RoutedEventArgs e){
 		}
 	}
 	
-	MagSiteDist1.MagSiteDistSoapClient dist = getDistributionService();
-	string url = dist.GetArchiveUrl(focusVersion);
+	// A failing server or download is shown and ends here; with overwrite checked, the old files are already gone.
+	try{
+		MagSiteDist1.MagSiteDistSoapClient dist = getDistributionService();
+		string url = dist.GetArchiveUrl(focusVersion);
+		dist.Close();
 
-	// 入力が正当であることがわかったので、URLにアクセスして、ダウンロードする。
-	System.Net.WebClient wc = new System.Net.WebClient();
-	wc.DownloadFile(url, archivePath);
+		// 入力が正当であることがわかったので、URLにアクセスして、ダウンロードする。
+		using(System.Net.WebClient wc = new System.Net.WebClient()){
+			wc.DownloadFile(url, archivePath);
+		}
+	}
+	catch(System.Exception ex){
+		System.Windows.MessageBox.Show("ダウンロードに失敗しました。 (" + focusVersion + ")\r\n" + ex.Message);
+		return;
+	}
 
 	// マスター イメージの展開処理を行う
 	MagSiteManLib.Util.CreateMasterImage(
@@ -128,6 +143,7 @@ private void reCreateList(){
 	MagSiteDist1.MagSiteDistSoapClient dist = getDistributionService();
 	string newestVersion = dist.GetNewestVersion();
 	System.Collections.Generic.List<string> adlist = dist.GetVersionList();
+	dist.Close();
 	adlist.Sort();
 	listBox1.Items.Clear();
 	foreach(string nn in adlist){
@@ -147,7 +163,12 @@ private void reCreateList(){
 
 
 private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e){
-		reCreateList();
+		try{
+			reCreateList();
+		}
+		catch(System.Exception ex){
+			System.Windows.MessageBox.Show("配布サーバーからバージョンの一覧を取得できませんでした。\r\n" + ex.Message);
+		}
 	}
 /// <summary>
 /// InitializeComponent
