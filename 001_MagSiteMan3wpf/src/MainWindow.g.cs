@@ -189,20 +189,21 @@ private void buttonRemove_Click(object sender, System.Windows.RoutedEventArgs e)
 	
 	// IISからバーチャルディレクトリ/WEBサイトをできる限り削除する
 	try{
-		Microsoft.Web.Administration.ServerManager iisMan = new Microsoft.Web.Administration.ServerManager();
+		using(Microsoft.Web.Administration.ServerManager iisMan = new Microsoft.Web.Administration.ServerManager()){
 			
-		if(Info is MagSiteManLib.SiteList.VirtualDirectoryInfo){
-			MagSiteManLib.SiteList.VirtualDirectoryInfo info2 = (MagSiteManLib.SiteList.VirtualDirectoryInfo)Info;
-			Microsoft.Web.Administration.Application mainApp = iisMan.Sites[((MagSiteManLib.SiteList.VirtualDirectoryInfo)Info).TargetWebSite].Applications["/" + info2.DirectoryAlias];
+			if(Info is MagSiteManLib.SiteList.VirtualDirectoryInfo){
+				MagSiteManLib.SiteList.VirtualDirectoryInfo info2 = (MagSiteManLib.SiteList.VirtualDirectoryInfo)Info;
+				Microsoft.Web.Administration.Application mainApp = iisMan.Sites[((MagSiteManLib.SiteList.VirtualDirectoryInfo)Info).TargetWebSite].Applications["/" + info2.DirectoryAlias];
 			
-			iisMan.Sites[((MagSiteManLib.SiteList.VirtualDirectoryInfo)Info).TargetWebSite].Applications.Remove(mainApp);
+				iisMan.Sites[((MagSiteManLib.SiteList.VirtualDirectoryInfo)Info).TargetWebSite].Applications.Remove(mainApp);
+			}
+			else{
+				MagSiteManLib.SiteList.VirtualWebSiteInfo info2 = (MagSiteManLib.SiteList.VirtualWebSiteInfo)Info;
+				Microsoft.Web.Administration.Site webSite = iisMan.Sites[info2.SiteNumber];
+				iisMan.Sites.Remove(webSite);
+			}
+			iisMan.CommitChanges();
 		}
-		else{
-			MagSiteManLib.SiteList.VirtualWebSiteInfo info2 = (MagSiteManLib.SiteList.VirtualWebSiteInfo)Info;
-			Microsoft.Web.Administration.Site webSite = iisMan.Sites[info2.SiteNumber];
-			iisMan.Sites.Remove(webSite);
-		}
-		iisMan.CommitChanges();
 	}
 	catch(System.Exception aaa){
 		System.Windows.MessageBox.Show(aaa.ToString());

@@ -124,6 +124,7 @@ namespace MagSiteMan3wpf {
                     this.comboBoxAppPool.SelectedIndex = this.comboBoxAppPool.Items.Count - 1;
                 }
             }
+            aManager.Dispose();
         }
 
         private void comboBoxMode_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
@@ -256,6 +257,7 @@ namespace MagSiteMan3wpf {
             // Nothing reaches IIS until this commit. The site list is written only after it
             // succeeds.
             aManager.CommitChanges();
+            aManager.Dispose();
             aList.AddVirtualDirectory(aID,this.comboBoxWebSites.SelectedItem.ToString(), this.textBoxVDirAlias.Text.Trim());
             aList.Update();
             return true;
@@ -328,6 +330,7 @@ namespace MagSiteMan3wpf {
             aNewSite.VirtualDirectories.Add("/text", System.IO.Path.Combine(aPhysicalPathForExt, "text"));
 
             aManager.CommitChanges();
+            aManager.Dispose();
             // The port is stored as the text the user entered, not as the parsed number.
             aList.AddVirtualWebSite(aID, aHostHeader, aPortNumberStr.ToString(), aID);
             aList.Update();

@@ -8,7 +8,7 @@ using System.Xml.Linq;
 
 namespace Microsoft.Web.Administration
 {
-    public class ServerManager
+    public class ServerManager : IDisposable
     {
         const string fileName = "IisStandIn.xml";
 
@@ -55,6 +55,11 @@ namespace Microsoft.Web.Administration
             {
                 ApplicationPools.Items.Add(new ApplicationPool((string)p.Attribute("name")));
             }
+        }
+
+        // Nothing stays open: the file is read in the constructor and written in CommitChanges.
+        public void Dispose()
+        {
         }
 
         public Configuration GetApplicationHostConfiguration()
