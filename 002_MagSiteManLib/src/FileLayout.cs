@@ -8,10 +8,10 @@ namespace MagSiteManLib
     /// </summary>
     public class FileLayout
     {
-        private const string masterImageRootDirecotoryName = "master";
-        private const string publicRootDirecotoryName = "public";
-        private const string privateRootDirecotoryName = "private";
-        private const string managementRootDirecotoryName = "management";
+        private const string masterImageRootDirectoryName = "master";
+        private const string publicRootDirectoryName = "public";
+        private const string privateRootDirectoryName = "private";
+        private const string managementRootDirectoryName = "management";
 
         /// <summary>
         /// Every getter creates the folder on access, so even a lookup has the side effect of
@@ -30,22 +30,22 @@ namespace MagSiteManLib
 
         public static string GetPublicRoot(string deployRoot)
         {
-            return forceToCreateDirectory(deployRoot, publicRootDirecotoryName);
+            return forceToCreateDirectory(deployRoot, publicRootDirectoryName);
         }
 
         public static string GetPrivateRoot(string deployRoot)
         {
-            return forceToCreateDirectory(deployRoot, privateRootDirecotoryName);
+            return forceToCreateDirectory(deployRoot, privateRootDirectoryName);
         }
 
         public static string GetMasterRoot(string deployRoot)
         {
-            return forceToCreateDirectory(deployRoot, masterImageRootDirecotoryName);
+            return forceToCreateDirectory(deployRoot, masterImageRootDirectoryName);
         }
 
         public static string GetManagemanetRoot(string deployRoot)
         {
-            return forceToCreateDirectory(deployRoot, managementRootDirecotoryName );
+            return forceToCreateDirectory(deployRoot, managementRootDirectoryName );
         }
 
         public static string GetPublicDirectory(string deployRoot,string siteID)
