@@ -193,9 +193,9 @@ private void buttonRemove_Click(object sender, System.Windows.RoutedEventArgs e)
 			
 			if(Info is MagSiteManLib.SiteList.VirtualDirectoryInfo){
 				MagSiteManLib.SiteList.VirtualDirectoryInfo info2 = (MagSiteManLib.SiteList.VirtualDirectoryInfo)Info;
-				Microsoft.Web.Administration.Application mainApp = iisMan.Sites[((MagSiteManLib.SiteList.VirtualDirectoryInfo)Info).TargetWebSite].Applications["/" + info2.DirectoryAlias];
+				Microsoft.Web.Administration.Application mainApp = iisMan.Sites[info2.TargetWebSite].Applications["/" + info2.DirectoryAlias];
 			
-				iisMan.Sites[((MagSiteManLib.SiteList.VirtualDirectoryInfo)Info).TargetWebSite].Applications.Remove(mainApp);
+				iisMan.Sites[info2.TargetWebSite].Applications.Remove(mainApp);
 			}
 			else{
 				MagSiteManLib.SiteList.VirtualWebSiteInfo info2 = (MagSiteManLib.SiteList.VirtualWebSiteInfo)Info;
@@ -205,8 +205,8 @@ private void buttonRemove_Click(object sender, System.Windows.RoutedEventArgs e)
 			iisMan.CommitChanges();
 		}
 	}
-	catch(System.Exception aaa){
-		System.Windows.MessageBox.Show(aaa.ToString());
+	catch(System.Exception ex){
+		System.Windows.MessageBox.Show(ex.ToString());
 	}
 	
 	// 管理情報からIDを削除する
@@ -215,15 +215,15 @@ private void buttonRemove_Click(object sender, System.Windows.RoutedEventArgs e)
 	
 	reloadSiteList();
 	
-	MagSiteManLib.DeployDirectoryInformations dir2 = new MagSiteManLib.DeployDirectoryInformations();
+	MagSiteManLib.DeployDirectoryInformations dirInfo = new MagSiteManLib.DeployDirectoryInformations();
 	
 	// 各ディレクトリは削除せず、残されたディレクトリを表示して終了
 	System.Windows.MessageBox.Show(
 		 "削除が完了しました。" + "\r\n" +
 		 "以下のディレクトリは削除されずに残されています。これを保存するかこのまま消去するか決定後にバックアップまたは削除を行ってください。" + "\r\n" +
-		 MagSiteManLib.FileLayout.GetPrivateDirectory(dir2.MagSiteManDataRoot, Info.SiteID) + "\r\n" +
+		 MagSiteManLib.FileLayout.GetPrivateDirectory(dirInfo.MagSiteManDataRoot, Info.SiteID) + "\r\n" +
 		 "\r\n" +
-		 MagSiteManLib.FileLayout.GetPublicDirectory( dir2.MagSiteManDataRoot, Info.SiteID) + "\r\n"
+		 MagSiteManLib.FileLayout.GetPublicDirectory( dirInfo.MagSiteManDataRoot, Info.SiteID) + "\r\n"
 		);
 }
 private void About_Executed(object sender, System.Windows.RoutedEventArgs e){
