@@ -115,8 +115,7 @@ private void Download_Executed(object sender, System.Windows.RoutedEventArgs e){
 
 private MagSiteMan3wpf.MagSiteDist1.MagSiteDistSoapClient getDistributionService(){
 
-	MagSiteDist1.MagSiteDistSoapClient dist = new MagSiteDist1.MagSiteDistSoapClient();
-	return dist;
+	return new MagSiteDist1.MagSiteDistSoapClient();
 
 }
 
@@ -142,21 +141,21 @@ private void reCreateList(){
 
 	MagSiteDist1.MagSiteDistSoapClient dist = getDistributionService();
 	string newestVersion = dist.GetNewestVersion();
-	System.Collections.Generic.List<string> adlist = dist.GetVersionList();
+	System.Collections.Generic.List<string> versionList = dist.GetVersionList();
 	dist.Close();
-	adlist.Sort();
+	versionList.Sort();
 	listBox1.Items.Clear();
-	foreach(string nn in adlist){
+	foreach(string version in versionList){
 		// テキスト作成
-		string style = MagSiteManLib.Util.BuildReadableVersionString(nn);
-		if(isVersionReady(nn)){
+		string style = MagSiteManLib.Util.BuildReadableVersionString(version);
+		if(isVersionReady(version)){
 			style += " 【ダウンロードと準備済み】";
 		}
-		if(nn == newestVersion){
+		if(version == newestVersion){
 			style += " 【最新】";
 		}
 		// 追加
-		listBox1.Items.Insert(0, new MagSiteManLib.VerListItem(style, nn));
+		listBox1.Items.Insert(0, new MagSiteManLib.VerListItem(style, version));
 	}
 }
 
