@@ -140,8 +140,7 @@ namespace MagSiteMan3wpf {
 
         private bool IsSite()
         {
-            bool aIsSite= this.comboBoxMode.SelectedIndex == 0;
-            return aIsSite;
+            return this.comboBoxMode.SelectedIndex == 0;
         }
 
         /// <summary>
@@ -229,7 +228,7 @@ namespace MagSiteMan3wpf {
             var aSite = aManager.Sites.First(s => s.Name == (string)this.comboBoxWebSites.SelectedValue);
             // The alias becomes the application path. For example, alias "abc" gives "/abc".
             Microsoft.Web.Administration.Application aVDirEntry = aSite.Applications.Add("/" + aVDir, aPhysicalPathForMain);
-            // 匿名・IWA认証
+            // 匿名・IWA認証
             Microsoft.Web.Administration.Configuration aConfig = aManager.GetApplicationHostConfiguration();
             // The configuration location is "<site name>/<alias>", the same path the application
             // was added under.
@@ -289,7 +288,7 @@ namespace MagSiteMan3wpf {
                 return false;
             }
             // IIS takes ports 1 to 65535 only, so any other port is rejected before files are copied.
-            if (aPortNumber < 1 || aPortNumber > 65535)
+            if (aPortNumber < 1 || aPortNumber > System.Net.IPEndPoint.MaxPort)
             {
                 System.Windows.MessageBox.Show("ポート番号は1から65535の範囲で入力する必要があります。新規作成は行われませんでした。");
                 return false;
@@ -332,7 +331,7 @@ namespace MagSiteMan3wpf {
             aManager.CommitChanges();
             aManager.Dispose();
             // The port is stored as the text the user entered, not as the parsed number.
-            aList.AddVirtualWebSite(aID, aHostHeader, aPortNumberStr.ToString(), aID);
+            aList.AddVirtualWebSite(aID, aHostHeader, aPortNumberStr, aID);
             aList.Update();
             return true;
         }
